@@ -1,0 +1,21 @@
+using Volo.Abp.Application.Dtos;
+using Zalvotia.Ics.Fire.Enums;
+
+namespace Zalvotia.Ics.Fire.Records.Dtos;
+
+public class FireAlertRecordDto : EntityDto<Guid>
+{
+    public string DeviceNo { get; set; }
+    public string NodeNo { get; set; }
+    public FireRecordType RecordType { get; set; }
+    public DateTime RecoredTime { get; set; }
+    public bool IsClosed { get; set; }
+    public DateTime? CloseTime { get; set; }
+    public Guid CloserId { get; set; }
+    public string CloserName { get; set; }
+    public string ProblemReason { get; set; }
+    public string TreatmentMethod { get; set; }
+    public string ProcessingResults { get; set; }
+    public string ClientName { get; set; }
+    public string NodeName { get; set; }
+}

@@ -1,0 +1,12 @@
+using Volo.Abp.Application.Dtos;
+
+namespace Zalvotia.Ics.Fire.Records.Dtos;
+
+public class FireRecordDto : EntityDto<Guid>
+{
+    public string DeviceNo { get; set; }
+    public byte RecordType { get; set; }
+    public int Value { get; set; }
+    public string ClientName { get; set; }
+    public string NodeName { get; set; }
+}

@@ -1,0 +1,3 @@
+namespace Zalvotia.Ics.Fire.Localization;
+
+public class FireResource;

@@ -1,0 +1,19 @@
+using Volo.Abp.Domain.Entities;
+using Zalvotia.Ics.Fire.Enums;
+
+namespace Zalvotia.Ics.Fire.Records;
+
+public class FireAlertRecord : Entity<Guid>
+{
+    public string DeviceNo { get; set; }
+    public string NodeNo { get; set; }
+    public FireRecordType RecordType { get; set; }
+    public DateTime RecoredTime { get; set; }
+    public bool IsClosed { get; set; }
+    public DateTime? CloseTime { get; set; }
+    public Guid CloserId { get; set; }
+    public string CloserName { get; set; }
+    public string ProblemReason { get; set; }
+    public string TreatmentMethod { get; set; }
+    public string ProcessingResults { get; set; }
+}

@@ -1,0 +1,8 @@
+namespace Zalvotia.Ics.Fire.Records;
+
+public enum RecordTypes : byte
+{
+    Alert,
+    Switch,
+    Analogue
+}

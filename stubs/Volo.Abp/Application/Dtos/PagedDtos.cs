@@ -1,0 +1,5 @@
+// Stand-ins for ABP's paged and sorted list request and paged list result.
+namespace Volo.Abp.Application.Dtos;
+
+public record PagedAndSortedResultRequestDto(int SkipCount = 0, int MaxResultCount = 10, string Sorting = null);
+public record PagedResultDto<T>(long TotalCount, IReadOnlyList<T> Items);

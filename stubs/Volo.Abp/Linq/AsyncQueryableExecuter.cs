@@ -1,0 +1,10 @@
+// Stand-in for ABP's async queryable executer.
+using Microsoft.EntityFrameworkCore;
+
+namespace Volo.Abp.Linq;
+
+public class AsyncQueryableExecuter
+{
+    public Task<int> CountAsync<T>(IQueryable<T> queryable) => queryable.CountAsync();
+    public Task<List<T>> ToListAsync<T>(IQueryable<T> queryable) => queryable.ToListAsync();
+}

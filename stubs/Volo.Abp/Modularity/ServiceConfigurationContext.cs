@@ -1,0 +1,6 @@
+// Stand-in for ABP's service configuration context.
+using Microsoft.Extensions.DependencyInjection;
+
+namespace Volo.Abp.Modularity;
+
+public record ServiceConfigurationContext(IServiceCollection Services);

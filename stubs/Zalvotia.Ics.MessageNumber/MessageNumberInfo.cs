@@ -1,0 +1,9 @@
+// Stand-in for the Zalvotia toolbar module's message number.
+namespace Zalvotia.Ics.MessageNumber.Toolbars;
+
+public class MessageNumberInfo
+{
+    public string Key { get; set; }
+    public string Name { get; set; }
+    public int Count { get; set; }
+}
