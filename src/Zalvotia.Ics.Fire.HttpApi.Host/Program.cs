@@ -1,5 +1,4 @@
 using Microsoft.EntityFrameworkCore;
-using Volo.Abp;
 using Volo.Abp.Application.Dtos;
 using Volo.Abp.Modularity;
 using Zalvotia.Ics.Fire;
@@ -15,12 +14,6 @@ builder.Services.AddApplication<FireHttpApiHostModule>()
 var app = builder.Build();
 using (var scope = app.Services.CreateScope()) scope.ServiceProvider.GetRequiredService<FireDbContext>().Database.EnsureCreated();
 app.UseHeaderSignIn();
-app.Use(async (context, next) =>
-{
-    try { await next(); }
-    catch (AbpAuthorizationException) { context.Response.StatusCode = 403; }
-    catch (EntityNotFoundException) { context.Response.StatusCode = 404; }
-});
 var records = app.MapGroup("/api/app/fire-record");
 records.MapGet("", ([AsParameters] PagedAndSortedResultRequestDto input, IFireRecordAppService service) => service.GetListAsync(input));
 records.MapGet("{id}", (Guid id, IFireRecordAppService service) => service.GetAsync(id));

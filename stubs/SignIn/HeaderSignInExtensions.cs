@@ -1,4 +1,4 @@
-// Stand-in for the sign-in server: signs the caller in from request headers.
+// Stand-in for the sign-in server.
 using System.Security.Claims;
 
 namespace Microsoft.AspNetCore.Builder;
@@ -13,9 +13,9 @@ public static class HeaderSignInExtensions
             context.Response.StatusCode = 401;
             return;
         }
-        var claims = headers["X-Permissions"].ToString().Split(',').Select(x => new Claim("Permission", x.Trim()))
-            .Append(new(ClaimTypes.NameIdentifier, id.ToString())).Append(new(ClaimTypes.Name, headers["X-User-Name"].ToString()));
-        Thread.CurrentPrincipal = context.User = new ClaimsPrincipal(new ClaimsIdentity(claims, "Header"));
+        var user = new ClaimsIdentity([new(ClaimTypes.NameIdentifier, id.ToString()), new(ClaimTypes.Name, headers["X-User-Name"].ToString())], "Header");
+        user.AddClaims(headers["X-Permissions"].ToString().Split(',').Select(x => new Claim("Permission", x)));
+        Thread.CurrentPrincipal = context.User = new(user);
         await next();
     });
 }

@@ -1,4 +1,4 @@
-// Stand-in for ABP's permission check.
+// Stand-in for ABP.
 using System.Security.Claims;
 using Microsoft.AspNetCore.Authorization.Infrastructure;
 

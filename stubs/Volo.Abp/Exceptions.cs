@@ -1,5 +1,5 @@
-// Stand-ins for ABP's authorization and entity not found exceptions.
+// Stand-in for ABP.
 namespace Volo.Abp;
 
-public class AbpAuthorizationException : Exception;
-public class EntityNotFoundException : Exception;
+public class AbpAuthorizationException() : BadHttpRequestException("Forbidden", 403);
+public class EntityNotFoundException() : BadHttpRequestException("Not found", 404);

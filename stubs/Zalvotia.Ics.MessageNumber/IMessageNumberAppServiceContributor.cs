@@ -1,4 +1,4 @@
-// Stand-in for the Zalvotia toolbar module's contributor.
+// Stand-in for the Zalvotia toolbar module.
 namespace Zalvotia.Ics.MessageNumber.Toolbars;
 
 public interface IMessageNumberAppServiceContributor

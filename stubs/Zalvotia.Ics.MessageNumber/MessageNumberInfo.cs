@@ -1,4 +1,4 @@
-// Stand-in for the Zalvotia toolbar module's message number.
+// Stand-in for the Zalvotia toolbar module.
 namespace Zalvotia.Ics.MessageNumber.Toolbars;
 
 public class MessageNumberInfo

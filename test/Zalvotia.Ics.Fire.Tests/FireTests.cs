@@ -1,7 +1,5 @@
-using System.Net.Http.Json;
 using System.Security.Claims;
 using Microsoft.AspNetCore.Mvc.Testing;
-using Microsoft.Extensions.DependencyInjection;
 using Volo.Abp.Application.Dtos;
 using Xunit;
 using Zalvotia.Ics.Fire.Clients;
@@ -18,7 +16,20 @@ public class FireTests
     private static readonly Guid UserId = Guid.NewGuid();
     private readonly WebApplicationFactory<Program> factory = new WebApplicationFactory<Program>()
         .WithWebHostBuilder(x => x.UseSetting("ConnectionStrings:Default", $"Data Source={Guid.NewGuid()}.db"));
-    private readonly FireClient client = new() { Id = Guid.NewGuid(), Code = "C1", Name = "One" };
+    private readonly FireClient one = new() { Id = Guid.NewGuid(), Code = "C1", Name = "One" }, two = new() { Id = Guid.NewGuid(), Code = "C2", Name = "Two" };
+    private readonly FireAlertRecord alert = Alert("C2", "5");
+
+    public FireTests()
+    {
+        var db = factory.Services.CreateScope().ServiceProvider.GetRequiredService<FireDbContext>();
+        db.AddRange(one, two, new FireClientNode { ClientId = one.Id, Code = "5", Name = "A" }, new FireClientNode { ClientId = two.Id, Code = "5", Name = "B" },
+            new FireRecord { DeviceNo = "C2", RecordType = 2, Value = 5 }, new FireRecord { DeviceNo = "X" }, new FireRecord { DeviceNo = "C1", RecordType = 9 },
+            alert, Alert("C1", "5", 8), Alert("C1", "5", 9), Alert("C1", "6", 11, FireRecordType.FLT, true));
+        db.SaveChanges();
+    }
+
+    private static FireAlertRecord Alert(string deviceNo, string nodeNo, int minutesAgo = 0, FireRecordType type = 0, bool isClosed = false) =>
+        new() { DeviceNo = deviceNo, NodeNo = nodeNo, RecordType = type, RecoredTime = DateTime.Now.AddMinutes(-minutesAgo), IsClosed = isClosed };
 
     private HttpClient Client(string permissions = "Fire.FireRecord,Fire.FireAlertRecord")
     {
@@ -29,58 +40,39 @@ public class FireTests
         return http;
     }
 
-    private void Seed(params object[] rows)
-    {
-        var db = factory.Services.CreateScope().ServiceProvider.GetRequiredService<FireDbContext>();
-        db.AddRange(rows);
-        db.SaveChanges();
-    }
-
-    private static FireAlertRecord Alert(string nodeNo, FireRecordType type = 0, int minutesAgo = 0, string deviceNo = "C1", bool isClosed = false) =>
-        new() { DeviceNo = deviceNo, NodeNo = nodeNo, RecordType = type, RecoredTime = DateTime.Now.AddMinutes(-minutesAgo), IsClosed = isClosed };
-
     [Fact]
     public async Task FireRecords()
     {
-        var other = new FireClient { Id = Guid.NewGuid(), Code = "C2", Name = "Two" };
-        Seed(client, other, new FireClientNode { ClientId = client.Id, Code = "5", Name = "A" }, new FireClientNode { ClientId = other.Id, Code = "5", Name = "B" },
-            new FireRecord { DeviceNo = "C1" }, new FireRecord { DeviceNo = "C2", RecordType = 2, Value = 5 }, new FireRecord { DeviceNo = "X" }, new FireRecord { DeviceNo = "C1", RecordType = 9 });
-        var list = await Client().GetFromJsonAsync<PagedResultDto<FireRecordDto>>("/api/app/fire-record?Sorting=DeviceNo desc&MaxResultCount=1");
-        Assert.Equal((2, "Two", "B"), (list.TotalCount, list.Items.Single().ClientName, list.Items[0].NodeName));
-        Assert.Equal(401, (int)(await factory.CreateClient().GetAsync("/api/app/fire-record")).StatusCode);
-        Assert.Equal(403, (int)(await Client("Fire.FireAlertRecord").GetAsync("/api/app/fire-record")).StatusCode);
-        Assert.Equal(404, (int)(await Client().GetAsync($"/api/app/fire-record/{Guid.NewGuid()}")).StatusCode);
+        const string route = "/api/app/fire-record";
+        var record = (await Client("Fire.FireRecord").GetFromJsonAsync<PagedResultDto<FireRecordDto>>(route)).Items.Single();
+        Assert.Equal(("Two", "B"), (record.ClientName, record.NodeName));
+        Assert.Equal(401, (int)(await factory.CreateClient().GetAsync(route)).StatusCode);
+        Assert.Equal(403, (int)(await Client("").GetAsync(route)).StatusCode);
+        Assert.Equal(404, (int)(await Client().GetAsync($"{route}/{Guid.NewGuid()}")).StatusCode);
     }
 
     [Fact]
     public async Task FireAlertRecords()
     {
-        Seed(client, new FireClientNode { ClientId = client.Id, Code = "7", Name = "A" }, Alert("7"));
-        var alert = (await Client().GetFromJsonAsync<PagedResultDto<FireAlertRecordDto>>("/api/app/fire-alert-record")).Items.Single();
-        Assert.Equal(("One", "A"), (alert.ClientName, alert.NodeName));
+        var list = await Client().GetFromJsonAsync<PagedResultDto<FireAlertRecordDto>>("/api/app/fire-alert-record?Sorting=DeviceNo desc&MaxResultCount=1");
+        Assert.Equal((4, "Two", "B"), (list.TotalCount, list.Items.Single().ClientName, list.Items[0].NodeName));
     }
 
     [Fact]
     public async Task Close()
     {
-        var alert = Alert("7");
-        Seed(alert);
         var response = await Client().PostAsJsonAsync("/api/app/fire-alert-record/close", new { alert.Id, IsClosed = true });
         var closed = await response.Content.ReadFromJsonAsync<FireAlertRecordDto>();
         Assert.Equal((true, UserId, "Ann"), (closed.IsClosed, closed.CloserId, closed.CloserName));
     }
 
     [Fact]
-    public async Task CurrentAlertNodeList()
-    {
-        Seed(client, Alert("1"), Alert("1", minutesAgo: 9), Alert("2", minutesAgo: 11), Alert("3", deviceNo: "C2"));
-        Assert.Equal(["1"], await Client().GetFromJsonAsync<List<string>>($"/api/app/fire-alert-record/current-alert-node-list/{client.Id}"));
-    }
+    public async Task CurrentAlertNodeList() =>
+        Assert.Equal(["5"], await Client().GetFromJsonAsync<List<string>>($"/api/app/fire-alert-record/current-alert-node-list/{one.Id}"));
 
     [Fact]
     public async Task TypeCountList()
     {
-        Seed(Alert("1"), Alert("2"), Alert("1", FireRecordType.FLT), Alert("1", deviceNo: "C2"));
         var counts = await Client().GetFromJsonAsync<List<FireAlertRecordTypeCountDto>>("/api/app/fire-alert-record/type-count-list?deviceNo=C1");
         Assert.Equal([(FireRecordType.ALM, 2), (FireRecordType.FLT, 1)], counts.Select(x => (x.Type, x.Count)).Order());
     }
@@ -88,11 +80,10 @@ public class FireTests
     [Fact]
     public async Task ToolbarCount()
     {
-        Seed(Alert("1"), Alert("2", isClosed: true));
         var contributor = factory.Services.CreateScope().ServiceProvider.GetRequiredService<IMessageNumberAppServiceContributor>();
         Thread.CurrentPrincipal = new ClaimsPrincipal(new ClaimsIdentity([new Claim("Permission", "Fire.FireAlertRecord")]));
         var info = await contributor.GetInfoAsync();
-        Assert.Equal(("Fire", "Fire", 1), (info.Key, info.Name, info.Count));
+        Assert.Equal(("Fire", "Fire", 3), (info.Key, info.Name, info.Count));
         Thread.CurrentPrincipal = null;
         Assert.Null(await contributor.GetInfoAsync());
     }

@@ -1,9 +1,8 @@
-using Volo.Abp.Domain.Entities;
-
 namespace Zalvotia.Ics.Fire.Clients;
 
-public class FireClient : Entity<Guid>
+public class FireClient
 {
+    public Guid Id { get; set; }
     public string Code { get; set; }
     public string Name { get; set; }
 }

@@ -1,10 +1,10 @@
-using Volo.Abp.Domain.Entities;
 using Zalvotia.Ics.Fire.Enums;
 
 namespace Zalvotia.Ics.Fire.Records;
 
-public class FireAlertRecord : Entity<Guid>
+public class FireAlertRecord
 {
+    public Guid Id { get; set; }
     public string DeviceNo { get; set; }
     public string NodeNo { get; set; }
     public FireRecordType RecordType { get; set; }

@@ -1,9 +1,8 @@
-using Volo.Abp.Domain.Entities;
-
 namespace Zalvotia.Ics.Fire.Records;
 
-public class FireRecord : Entity<Guid>
+public class FireRecord
 {
+    public Guid Id { get; set; }
     public string DeviceNo { get; set; }
     public byte RecordType { get; set; }
     public int Value { get; set; }

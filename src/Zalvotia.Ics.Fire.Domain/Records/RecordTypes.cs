@@ -1,6 +1,6 @@
 namespace Zalvotia.Ics.Fire.Records;
 
-public enum RecordTypes : byte
+public enum RecordTypes
 {
     Alert,
     Switch,

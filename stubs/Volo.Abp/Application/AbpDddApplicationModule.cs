@@ -1,4 +1,4 @@
-// Stand-in for ABP's application layer module.
+// Stand-in for ABP.
 using Volo.Abp.Modularity;
 
 namespace Volo.Abp.Application;

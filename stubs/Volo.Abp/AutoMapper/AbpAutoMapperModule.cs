@@ -1,4 +1,4 @@
-// Stand-in for ABP's AutoMapper module.
+// Stand-in for ABP.
 using Volo.Abp.Modularity;
 
 namespace Volo.Abp.AutoMapper;

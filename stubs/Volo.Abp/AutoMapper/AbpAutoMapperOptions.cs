@@ -1,4 +1,4 @@
-// Stand-in for ABP's AutoMapper options.
+// Stand-in for ABP.
 using System.Reflection;
 
 namespace Volo.Abp.AutoMapper;

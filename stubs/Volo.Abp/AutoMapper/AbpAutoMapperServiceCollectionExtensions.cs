@@ -1,6 +1,5 @@
-// Stand-in for ABP's AutoMapper object mapper.
+// Stand-in for ABP.
 using AutoMapper;
-using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Options;
 
 namespace Volo.Abp.AutoMapper;

@@ -1,13 +1,12 @@
-// Stand-in for ABP's EF Core repository base class.
+// Stand-in for ABP.
 using Microsoft.EntityFrameworkCore;
 using Volo.Abp.DependencyInjection;
-using Volo.Abp.Domain.Entities;
 
 namespace Volo.Abp.Domain.Repositories.EntityFrameworkCore;
 
 public abstract class EfCoreRepository<TDbContext, TEntity, TKey>(TDbContext dbContext) : IRepository<TEntity, TKey>, ITransientDependency
     where TDbContext : DbContext
-    where TEntity : Entity<TKey>
+    where TEntity : class
 {
     public Task<IQueryable<TEntity>> GetQueryableAsync() => Task.FromResult<IQueryable<TEntity>>(dbContext.Set<TEntity>());
     public Task<List<TEntity>> GetListAsync() => dbContext.Set<TEntity>().ToListAsync();

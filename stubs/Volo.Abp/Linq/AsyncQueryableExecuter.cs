@@ -1,4 +1,4 @@
-// Stand-in for ABP's async queryable executer.
+// Stand-in for ABP.
 using Microsoft.EntityFrameworkCore;
 
 namespace Volo.Abp.Linq;

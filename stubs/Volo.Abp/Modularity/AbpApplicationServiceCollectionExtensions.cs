@@ -1,4 +1,4 @@
-// Stand-in for ABP's module start-up.
+// Stand-in for ABP.
 using System.Reflection;
 using Volo.Abp.Application.Services;
 using Volo.Abp.DependencyInjection;
@@ -10,14 +10,9 @@ public static class AbpApplicationServiceCollectionExtensions
 {
     public static IServiceCollection AddApplication<TStartupModule>(this IServiceCollection services) where TStartupModule : AbpModule
     {
-        var modules = new List<Type>();
-        void Add(Type module)
-        {
-            if (modules.Contains(module)) return;
-            foreach (var dependency in module.GetCustomAttributes<DependsOnAttribute>().SelectMany(x => x.DependedTypes)) Add(dependency);
-            modules.Add(module);
-        }
-        Add(typeof(TStartupModule));
+        var modules = new List<Type> { typeof(TStartupModule) };
+        for (var i = 0; i < modules.Count; i++)
+            modules.AddRange(modules[i].GetCustomAttributes<DependsOnAttribute>().SelectMany(x => x.DependedTypes).Except(modules));
         foreach (var type in modules.Select(x => x.Assembly).Distinct().SelectMany(x => x.GetTypes())
             .Where(x => !x.IsAbstract && typeof(ITransientDependency).IsAssignableFrom(x)))
         {
@@ -29,7 +24,7 @@ public static class AbpApplicationServiceCollectionExtensions
             });
             foreach (var contract in type.GetInterfaces()) services.AddTransient(contract, provider => provider.GetRequiredService(type));
         }
-        foreach (var module in modules.Select(x => (AbpModule)Activator.CreateInstance(x)))
+        foreach (var module in modules.AsEnumerable().Reverse().Select(x => (AbpModule)Activator.CreateInstance(x)))
             module.ConfigureServices(module.Context = new(services));
         return services;
     }

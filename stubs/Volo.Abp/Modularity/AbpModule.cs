@@ -1,6 +1,4 @@
-// Stand-in for ABP's module base class.
-using Microsoft.Extensions.DependencyInjection;
-
+// Stand-in for ABP.
 namespace Volo.Abp.Modularity;
 
 public abstract class AbpModule

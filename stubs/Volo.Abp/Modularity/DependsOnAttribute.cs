@@ -1,4 +1,4 @@
-// Stand-in for ABP's module dependency attribute.
+// Stand-in for ABP.
 namespace Volo.Abp.Modularity;
 
 public class DependsOnAttribute(params Type[] dependedTypes) : Attribute

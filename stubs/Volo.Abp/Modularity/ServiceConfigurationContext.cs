@@ -1,6 +1,4 @@
-// Stand-in for ABP's service configuration context.
-using Microsoft.Extensions.DependencyInjection;
-
+// Stand-in for ABP.
 namespace Volo.Abp.Modularity;
 
 public record ServiceConfigurationContext(IServiceCollection Services);

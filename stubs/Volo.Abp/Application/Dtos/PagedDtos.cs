@@ -1,4 +1,4 @@
-// Stand-ins for ABP's paged and sorted list request and paged list result.
+// Stand-in for ABP.
 namespace Volo.Abp.Application.Dtos;
 
 public record PagedAndSortedResultRequestDto(int SkipCount = 0, int MaxResultCount = 10, string Sorting = null);

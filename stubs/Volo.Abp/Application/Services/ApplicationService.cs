@@ -1,4 +1,4 @@
-// Stand-in for ABP's application service base class.
+// Stand-in for ABP.
 using System.Security.Claims;
 using Volo.Abp.DependencyInjection;
 

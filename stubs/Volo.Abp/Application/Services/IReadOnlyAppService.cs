@@ -1,9 +1,9 @@
-// Stand-in for ABP's read-only application service interface.
+// Stand-in for ABP.
 using Volo.Abp.Application.Dtos;
 
 namespace Volo.Abp.Application.Services;
 
-public interface IReadOnlyAppService<TEntityDto, in TKey, in TGetListInput>
+public interface IReadOnlyAppService<TEntityDto, TKey, TGetListInput>
 {
     Task<TEntityDto> GetAsync(TKey id);
     Task<PagedResultDto<TEntityDto>> GetListAsync(TGetListInput input);

@@ -1,17 +1,14 @@
-// Stand-in for ABP's read-only application service.
+// Stand-in for ABP.
 using System.Linq.Dynamic.Core;
 using AutoMapper;
 using Microsoft.AspNetCore.Authorization;
-using Microsoft.Extensions.DependencyInjection;
 using Volo.Abp.Application.Dtos;
-using Volo.Abp.Domain.Entities;
 using Volo.Abp.Domain.Repositories;
 
 namespace Volo.Abp.Application.Services;
 
 public abstract class ReadOnlyAppService<TEntity, TEntityDto, TKey, TGetListInput>(IRepository<TEntity, TKey> repository)
     : ApplicationService, IReadOnlyAppService<TEntityDto, TKey, TGetListInput>
-    where TEntity : Entity<TKey>
     where TGetListInput : PagedAndSortedResultRequestDto
 {
     protected virtual string GetPolicyName { get; set; }

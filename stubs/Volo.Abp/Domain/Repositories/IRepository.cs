@@ -1,10 +1,9 @@
-// Stand-in for ABP's repository interface.
-using Volo.Abp.Domain.Entities;
+// Stand-in for ABP.
 using Volo.Abp.Linq;
 
 namespace Volo.Abp.Domain.Repositories;
 
-public interface IRepository<TEntity, TKey> where TEntity : Entity<TKey>
+public interface IRepository<TEntity, TKey>
 {
     AsyncQueryableExecuter AsyncExecuter => new();
     Task<IQueryable<TEntity>> GetQueryableAsync();

@@ -1,9 +1,8 @@
-using Volo.Abp.Application.Dtos;
-
 namespace Zalvotia.Ics.Fire.Records.Dtos;
 
-public class FireRecordDto : EntityDto<Guid>
+public class FireRecordDto
 {
+    public Guid Id { get; set; }
     public string DeviceNo { get; set; }
     public byte RecordType { get; set; }
     public int Value { get; set; }

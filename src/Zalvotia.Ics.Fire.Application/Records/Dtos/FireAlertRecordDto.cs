@@ -1,10 +1,10 @@
-using Volo.Abp.Application.Dtos;
 using Zalvotia.Ics.Fire.Enums;
 
 namespace Zalvotia.Ics.Fire.Records.Dtos;
 
-public class FireAlertRecordDto : EntityDto<Guid>
+public class FireAlertRecordDto
 {
+    public Guid Id { get; set; }
     public string DeviceNo { get; set; }
     public string NodeNo { get; set; }
     public FireRecordType RecordType { get; set; }
