@@ -61,6 +61,7 @@ public class FireTests
     [Fact]
     public async Task Close()
     {
+        Assert.Equal(403, (int)(await Client("").PostAsJsonAsync("/api/app/fire-alert-record/close", alert)).StatusCode);
         var response = await Client().PostAsJsonAsync("/api/app/fire-alert-record/close", new { alert.Id, IsClosed = true });
         var closed = await response.Content.ReadFromJsonAsync<FireAlertRecordDto>();
         Assert.Equal((true, UserId, "Ann"), (closed.IsClosed, closed.CloserId, closed.CloserName));

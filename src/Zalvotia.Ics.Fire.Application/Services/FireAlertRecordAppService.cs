@@ -61,6 +61,7 @@ public class FireAlertRecordAppService : ReadOnlyAppService<
     [Authorize]
     public virtual async Task<FireAlertRecordDto> CloseAsync(CloseFireAlertRecordDto input)
     {
+        await CheckPolicyAsync(GetPolicyName);
         var entity = await _repository.GetAsync(input.Id);
 
         entity.IsClosed = input.IsClosed;

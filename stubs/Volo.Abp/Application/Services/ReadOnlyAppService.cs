@@ -35,7 +35,7 @@ public abstract class ReadOnlyAppService<TEntity, TEntityDto, TKey, TGetListInpu
     protected virtual Task<List<TEntityDto>> MapToGetListOutputDtosAsync(List<TEntity> entities) => Task.FromResult(Mapper.Map<List<TEntityDto>>(entities));
     protected virtual Task<TEntityDto> MapToGetListOutputDtoAsync(TEntity entity) => Task.FromResult(Mapper.Map<TEntityDto>(entity));
 
-    private async Task CheckPolicyAsync(string policyName)
+    protected async Task CheckPolicyAsync(string policyName)
     {
         if (!await ServiceProvider.GetRequiredService<IAuthorizationService>().IsGrantedAsync(policyName)) throw new AbpAuthorizationException();
     }
