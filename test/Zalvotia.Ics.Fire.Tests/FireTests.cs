@@ -23,7 +23,7 @@ public class FireTests
     {
         var db = factory.Services.CreateScope().ServiceProvider.GetRequiredService<FireDbContext>();
         db.AddRange(one, two, new FireClientNode { ClientId = one.Id, Code = "5", Name = "A" }, new FireClientNode { ClientId = two.Id, Code = "5", Name = "B" },
-            new FireRecord { DeviceNo = "C2", RecordType = 2, Value = 5 }, new FireRecord { DeviceNo = "X" }, new FireRecord { DeviceNo = "C1", RecordType = 9 },
+            new FireRecord { DeviceNo = "C2", RecordType = (byte)RecordTypes.Analogue, Value = 5 }, new FireRecord { DeviceNo = "X" }, new FireRecord { DeviceNo = "C1", RecordType = 9 },
             alert, Alert("C1", "5", 8), Alert("C1", "5", 9), Alert("C1", "6", 11, FireRecordType.FLT, true));
         db.SaveChanges();
     }
